@@ -251,7 +251,7 @@ namespace CalbeRia
                 }
                 catch (System.Exception msg)
                 {
-                    System.Windows.Forms.MessageBox.Show("Info CAMOpen() \n DirectClb.dll Nothing", msg.Message);
+                    System.Windows.Forms.MessageBox.Show("Info CLBGetBootableButtons() \n DirectClb.dll Nothing", msg.Message);
                 }
 
                 return bRet;
@@ -1022,7 +1022,7 @@ namespace CalbeRia
             public static extern bool CLBGet180Rotate();
 
             [DllImport("DirectClb.dll", EntryPoint = "CLBGetDeviceIDCode")]
-            public static extern bool CLBGetDeviceIDCode(char[] pdwDevID);
+            public static extern bool CLBGetDeviceIDCode([Out] char[] pdwDevID);
 
             [DllImport("DirectClb.dll", EntryPoint = "CLBGetUserIDCode")]
             public static extern bool CLBGetUserIDCode(ref ushort pdwUserID);

@@ -157,7 +157,7 @@ namespace ClbSysVB
             // ID
 
             [DllImport("DirectClb", SetLastError = true, CharSet = CharSet.Ansi, ExactSpelling = true)]
-            public static extern bool CLBGetDeviceIDCode(char[] pdwDevID);
+            public static extern bool CLBGetDeviceIDCode([Out] char[] pdwDevID);
             /// <summary>
             /// The char array is filled in by the native side. With CharSet.Ansi, each element is
             /// passed as a single byte, and the caller must allocate the array (4 elements, as the
