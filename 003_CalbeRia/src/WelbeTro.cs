@@ -111,7 +111,7 @@ namespace CalbeRia
 				byte[] bArrayResult = new byte[BCDDATA_SIZE];
 			
 				/* 関数呼び出し */
-				WelbeTro.dllApi.bcd_atobcd(Encoding.ASCII.GetBytes(str), bArrayResult);
+				WelbeTro.dllApi.bcd_atobcd(Encoding.ASCII.GetBytes(str + "\0"), bArrayResult);
 
 				/* バイト配列から構造体BCD_DATAに転送 */
 				inCall.arrayToBcd(bArrayResult, result);
