@@ -90,11 +90,11 @@ namespace CalbeRia
                     // reader is open.
                     bRet = MCRLib.MCROpen(hWnd);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
-                    // Only a missing entry point in the native library is caught here. The box
-                    // shows the exception text as its caption, and the method then returns false
-                    // as if the open had failed.
+                    // Any failure, such as a missing library or entry point, is caught here. The
+                    // box shows the exception text as its caption, and the method then returns
+                    // false as if the open had failed.
                     System.Windows.Forms.MessageBox.Show("Info MCROpen() \n MCRLibCs.dll Nothing", e.Message);
 
                 }
@@ -125,7 +125,7 @@ namespace CalbeRia
                     // Called without a prior MCROpen, the result depends on the native library.
                     bRet = MCRLib.MCRClose();
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRClose() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -157,7 +157,7 @@ namespace CalbeRia
                     // writes for its track, because no length is passed.
                     bRet = MCRLib.MCRRead(DataJIS2, DataISO1, DataISO2, IntPtr.Zero, ref StatusJIS2, ref StatusISO1, ref StatusISO2, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -185,7 +185,7 @@ namespace CalbeRia
                     // statuses are filled.
                     bRet = MCRLib.MCRRead(IntPtr.Zero, DataISO1, DataISO2, IntPtr.Zero, IntPtr.Zero, ref StatusISO1, ref StatusISO2, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -211,7 +211,7 @@ namespace CalbeRia
                     // caller supplied.
                     bRet = MCRLib.MCRRead(DataJIS2, IntPtr.Zero, DataISO2, IntPtr.Zero, ref StatusJIS2, IntPtr.Zero, ref StatusISO2, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -236,7 +236,7 @@ namespace CalbeRia
                     // ISO2 is skipped. Only JIS2 and ISO1 are filled.
                     bRet = MCRLib.MCRRead(DataJIS2, DataISO1, IntPtr.Zero, IntPtr.Zero, ref StatusJIS2, ref StatusISO1, IntPtr.Zero, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -262,7 +262,7 @@ namespace CalbeRia
                     // IntPtr.Zero.
                     bRet = MCRLib.MCRRead(IntPtr.Zero, IntPtr.Zero, DataISO2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, ref StatusISO2, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -287,7 +287,7 @@ namespace CalbeRia
                     // Only ISO1 is read.
                     bRet = MCRLib.MCRRead(IntPtr.Zero, DataISO1, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, ref StatusISO1, IntPtr.Zero, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -312,7 +312,7 @@ namespace CalbeRia
                     // Only JIS2 is read.
                     bRet = MCRLib.MCRRead(DataJIS2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, ref StatusJIS2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRRead() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -339,7 +339,7 @@ namespace CalbeRia
                     // Takes one of the track values in Def. The value is passed through unchecked.
                     bRet = MCRLib.MCRSelectTrack(dwTargetTrack);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRSelectTrack() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -368,7 +368,7 @@ namespace CalbeRia
                     // also returned when the entry point is missing.
                     bRet = MCRLib.MCRSetEventNotification(bEnable);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRSetEventNotification() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -397,7 +397,7 @@ namespace CalbeRia
                     // missing.
                     bRet = MCRLib.MCRGetEventNotification();
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRGetEventNotification() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -427,7 +427,7 @@ namespace CalbeRia
                     // Compare the result with the status values in Def.
                     dwRet = MCRLib.MCRGetStatus();
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRGetStatus() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -456,7 +456,7 @@ namespace CalbeRia
                     // library.
                     bRet = MCRLib.MCRSetAutoPowerOff(dwTime);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRSetAutoPowerOff() \n MCRLibCs.dll Nothing", e.Message);
                 }
@@ -479,7 +479,7 @@ namespace CalbeRia
                     // something recognisable.
                     MCRLib.MCRGetAutoPowerOff(ref dwTime);
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRGetAutoPowerOff() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -505,7 +505,7 @@ namespace CalbeRia
                     // shown in the message box.
                     MCRLib.MCRResume();
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRResume() \n MCRLibCs.dll Nothing", e.Message);
 
@@ -531,7 +531,7 @@ namespace CalbeRia
                     // missing.
                     bRet = MCRLib.MCRDummyInterrupt();
                 }
-                catch (MissingMethodException e)
+                catch (Exception e)
                 {
                     System.Windows.Forms.MessageBox.Show("Info MCRDummyInterrupt() \n MCRLibCs.dll Nothing", e.Message);
                 }

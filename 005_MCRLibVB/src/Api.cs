@@ -18,7 +18,7 @@ namespace MCRLibVB {
 			public static extern bool MCRClose();
 
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(char[] DataJIS2, char[] DataISO1, char[] DataISO2, IntPtr DataReserved,
+			public static extern bool MCRRead([Out] char[] DataJIS2, [Out] char[] DataISO1, [Out] char[] DataISO2, IntPtr DataReserved,
 			                           ref int StatusJIS2, ref int StatusISO1, ref int StatusISO2, IntPtr StatusReserved);
 
 			/// <summary>
@@ -26,27 +26,27 @@ namespace MCRLibVB {
 			/// want, which reaches the native side as a null pointer instead of a buffer.
 			/// </summary>
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(IntPtr DataJIS2,                   char[] DataISO1, char[] DataISO2, IntPtr DataReserved,
+			public static extern bool MCRRead(IntPtr DataJIS2,                   [Out] char[] DataISO1, [Out] char[] DataISO2, IntPtr DataReserved,
 			                           IntPtr StatusJIS2,    ref int StatusISO1, ref int StatusISO2, IntPtr StatusReserved);
 
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(char[] DataJIS2,    IntPtr DataISO1,          char[] DataISO2, IntPtr DataReserved,
+			public static extern bool MCRRead([Out] char[] DataJIS2,    IntPtr DataISO1,          [Out] char[] DataISO2, IntPtr DataReserved,
 			                           ref int StatusJIS2, IntPtr StatusISO1,    ref int StatusISO2, IntPtr StatusReserved);
 
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(char[] DataJIS2,    char[] DataISO1,          IntPtr DataISO2, IntPtr DataReserved,
+			public static extern bool MCRRead([Out] char[] DataJIS2,    [Out] char[] DataISO1,          IntPtr DataISO2, IntPtr DataReserved,
 			                           ref int StatusJIS2, ref int StatusISO1,    IntPtr StatusISO2, IntPtr StatusReserved);
 
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(IntPtr DataJIS2,    IntPtr DataISO1,          char[] DataISO2, IntPtr DataReserved, 
+			public static extern bool MCRRead(IntPtr DataJIS2,    IntPtr DataISO1,          [Out] char[] DataISO2, IntPtr DataReserved, 
 			                           IntPtr StatusJIS2,    IntPtr StatusISO1,    ref int StatusISO2, IntPtr StatusReserved);
 
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(IntPtr DataJIS2,    char[] DataISO1,          IntPtr DataISO2, IntPtr DataReserved,
+			public static extern bool MCRRead(IntPtr DataJIS2,    [Out] char[] DataISO1,          IntPtr DataISO2, IntPtr DataReserved,
 			                           IntPtr StatusJIS2,    ref int StatusISO1,    IntPtr StatusISO2, IntPtr StatusReserved);
 
 			[DllImport("MCRLib", EntryPoint = "MCRRead", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-			public static extern bool MCRRead(char[] DataJIS2,    IntPtr DataISO1,          IntPtr DataISO2, IntPtr DataReserved,
+			public static extern bool MCRRead([Out] char[] DataJIS2,    IntPtr DataISO1,          IntPtr DataISO2, IntPtr DataReserved,
 			                           ref int StatusJIS2, IntPtr StatusISO1,    IntPtr StatusISO2, IntPtr StatusReserved);
 
 			[DllImport("MCRLib", EntryPoint = "MCRSelectTrack", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]

@@ -23,7 +23,7 @@ namespace MCRLibVB {
     public const int MCR_PARITY_ERR = 0x00000800;
     public const int MCR_STX_NOTFOUND = 0x00001000;
     public const int MCR_ETX_NOTFOUND = 0x00002000;
-    public const int MCR_PACKET_LCR_ERR = 0x00000400;
+    public const int MCR_PACKET_LCR_ERR = 0x00004000;
 
     public const int MCR_AUTO_TIMER_OFF = 0x00100000;
 
