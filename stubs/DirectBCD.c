@@ -18,7 +18,6 @@
 #define DIGITS 25
 #define BCD_PLUS 1
 #define BCD_MINUS -1
-#define BCD_NOERROR 0
 #define BCD_PARAERR 1
 #define BCD_OVERFLOW 13
 #define BCD_MATHERR 14
@@ -99,12 +98,13 @@ static void round_abs(mpz_t n, const mpq_t q, int mode)
     mpz_clear(r);
 }
 
-/* Rounds q to 25 significant digits with mode and packs it; BCD_OVERFLOW leaves zero. */
-static int pack(unsigned char *b, const mpq_t q, int mode)
+/* Rounds q to 25 significant digits with mode and packs it; an exponent past a signed byte
+ * (BCD_OVERFLOW) leaves zero. */
+static void pack(unsigned char *b, const mpq_t q, int mode)
 {
     if (mpq_sgn(q) == 0) {
         set_zero(b);
-        return BCD_NOERROR;
+        return;
     }
     mpq_t a, p;
     mpz_t n, limit;
@@ -124,11 +124,9 @@ static int pack(unsigned char *b, const mpq_t q, int mode)
         mpz_tdiv_q_ui(n, n, 10);
         e++;
     }
-    int err = BCD_NOERROR;
-    if (e > 127 || e < -128) {
+    if (e > 127 || e < -128)
         set_zero(b);
-        err = BCD_OVERFLOW;
-    } else {
+    else {
         char digits[DIGITS + 2];
         mpz_get_str(digits, 10, n);
         b[0] = (unsigned char)(signed char)e;
@@ -138,7 +136,6 @@ static int pack(unsigned char *b, const mpq_t q, int mode)
     }
     mpq_clears(a, p, NULL);
     mpz_clears(n, limit, NULL);
-    return err;
 }
 
 typedef void (*mpq_op)(mpq_ptr, mpq_srcptr, mpq_srcptr);
