@@ -37,6 +37,7 @@ public class MCRLibTests : IDisposable
         Assert.Equal(VbDef.MCR_DATA_ERROR, Vb.MCRGetStatus());
         Assert.False(Vb.MCRSelectTrack(VbDef.ALL_TRACK));
         Assert.True(Vb.MCROpen(IntPtr.Zero));
+        Assert.False(MissingLibraries.Call(() => Cs.MCROpen(IntPtr.Zero)));
     }
 
     [Fact]
