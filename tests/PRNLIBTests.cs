@@ -36,6 +36,7 @@ public class PRNLIBTests : IDisposable
         Assert.Equal(VbDef.PRN_NORMAL, Vb.PRNClose());
         Assert.Equal(CsDef.PRN_NOTFOUND, Cs.PRNClose());
         Assert.Equal("", Printed());
+        Assert.Equal(CsDef.PRN_DRIVER_NOTEXIST, MissingLibraries.Call(() => Cs.PRNOpen()));
     }
 
     [Fact]
@@ -47,6 +48,7 @@ public class PRNLIBTests : IDisposable
         Assert.Equal(CsDef.PRN_PARAMETER_ERROR, Cs.PRNTextOut(3, "four"));
         Assert.Equal(VbDef.PRN_PARAMETER_ERROR, Vb.PRNTextOut(5, "four"));
         Assert.Equal("TOTAL 200.5\nTHANK\n", Printed());
+        Assert.Equal(CsDef.PRN_DRIVER_NOTEXIST, MissingLibraries.Call(() => Cs.PRNTextOut(4, "lost")));
     }
 
     [Fact]
@@ -123,6 +125,7 @@ public class PRNLIBTests : IDisposable
         Assert.Equal(CsDef.PRN_NORMAL, Cs.PRNCheckMarker());
         Assert.Equal(VbDef.PRN_PARAMETER_ERROR, Vb.PRNTextOut(1, "xy"));
         Assert.Equal(CsDef.PRN_PARAMETER_ERROR, Cs.PRNGetLastError());
+        Assert.Equal(0x10u, MissingLibraries.Call(() => Cs.PRNGetStatus()));
     }
 
     [Fact]

@@ -87,10 +87,10 @@ namespace CalbeRia
           /// </returns>
           public static uint PRNOpen()
           {
-             // The result starts at 0, the same value as PRN_NORMAL. If the native call throws,
-             // this value is returned unchanged after the message box, so the return value alone
-             // reads as a normal end. The same pattern applies to every wrapper below.
-             uint ret = (uint)0;
+             // The result starts at PRN_DRIVER_NOTEXIST. If the native call throws, this value is
+             // returned unchanged after the message box, so a missing library or entry point is not
+             // read as a normal end. The same pattern applies to every wrapper below.
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              // A missing prnlib.dll or a missing export surfaces here as DllNotFoundException or
              // EntryPointNotFoundException on the first call, not at load time.
@@ -126,7 +126,7 @@ namespace CalbeRia
           /// </returns>
           public static uint PRNClose()
           {
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -149,7 +149,7 @@ namespace CalbeRia
           /// <returns></returns>
           public static uint PRNInitializePrinter()
           {
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -176,7 +176,7 @@ namespace CalbeRia
           /// </returns>
           public static uint PRNPrintScreen()
           {
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -203,7 +203,7 @@ namespace CalbeRia
           /// </returns>
           public static uint PRNPrintWindow(IntPtr hClientWindow)
           {
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -238,7 +238,7 @@ namespace CalbeRia
              // The caller must keep the two consistent. The default DllImport marshalling passes
              // the string as a null-terminated ANSI copy, so the length should count ANSI bytes,
              // not UTF-16 chars.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -273,7 +273,7 @@ namespace CalbeRia
              // Width, height and feed length are passed unchanged. The byte array is pinned for
              // the call only, so it must already hold the full image for the given width and
              // height. Too short an array is not checked on this side.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -310,7 +310,7 @@ namespace CalbeRia
           {
              // dwHeight 0 asks the library for an automatic height. Any other value is dots. As
              // with PRNTextOut, dwLength is not checked against szBarcodeData.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -341,7 +341,7 @@ namespace CalbeRia
           {
              // The file name is marshalled as an ANSI string. A missing file returns 6 and a bad
              // format returns 7; neither throws.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -374,7 +374,7 @@ namespace CalbeRia
              // Run once after each receipt following a marker reset (PRNInitializePrinter) so the
              // library can converge on the marker optimum. A result of 13 (PRN_VDETP_OCCURRED) is
              // listed as the optimum having been reached.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -407,9 +407,9 @@ namespace CalbeRia
           {
              // The result is a bit mask, not a Def code. For example, 0x03 means no paper (bit0)
              // and platen open (bit1), and 0x50 means a communication error (bit4) plus head
-             // temperature abnormal (bit6). Bits 2, 3 and 7 are reserved. Because 0 is returned on
-             // an exception, a thrown call reads as "all normal".
-             uint ret = (uint)0;
+             // temperature abnormal (bit6). Bits 2, 3 and 7 are reserved. A thrown call returns
+             // 0x10, the communication error bit, so it does not read as "all normal".
+             uint ret = (uint)0x10;
 
              try
              {
@@ -430,7 +430,7 @@ namespace CalbeRia
           public static uint PRNGetLastError()
           {
              // Returns the end code of the previous print operation, using the Def values.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -458,7 +458,7 @@ namespace CalbeRia
           public static uint PRNSetPaperWidth(uint dwWidth)
           {
              // Width is in dots. Out-of-range values return 9.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -486,7 +486,7 @@ namespace CalbeRia
           {
              // The native side writes the width into dwWidth only through the ref. Check for a 0
              // result before using the value.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -528,7 +528,7 @@ namespace CalbeRia
              // Documented ranges: depth 1-15, speed 1-15, pre-heat 1-255 seconds, paper type 0
              // (plain) or 1 (black-marked). Values outside these are passed through and left to
              // the library to reject with 9.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
@@ -571,7 +571,7 @@ namespace CalbeRia
           {
              // All seven values are written back through the refs in the same order as
              // PRNSetPrinterProperty takes them. Trust them only when the result is 0.
-             uint ret = (uint)0;
+             uint ret = Def.PRN_DRIVER_NOTEXIST;
 
              try
              {
