@@ -38,6 +38,7 @@ public class MCRLibTests : IDisposable
         Assert.False(Vb.MCRSelectTrack(VbDef.ALL_TRACK));
         Assert.True(Vb.MCROpen(IntPtr.Zero));
         Assert.False(MissingLibraries.Call(() => Cs.MCROpen(IntPtr.Zero)));
+        Assert.Equal(CsDef.MCR_DATA_ERROR, MissingLibraries.Call(() => Cs.MCRGetStatus()));
     }
 
     [Fact]

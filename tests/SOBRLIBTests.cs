@@ -45,6 +45,7 @@ public class SOBRLIBTests : IDisposable
         Assert.Equal(VbDef.RECV_NORMAL, Vb.SOBRReceive(buffer));
         Assert.Equal("next", Received(buffer));
         Assert.Equal(CsDef.RECV_NODATA, Cs.SOBRReceive(buffer));
+        Assert.Equal(CsDef.RECV_ERROR, MissingLibraries.Call(() => Cs.SOBRReceive(new byte[256])));
     }
 
     [Fact]
@@ -69,6 +70,7 @@ public class SOBRLIBTests : IDisposable
         Assert.True(Vb.SOBRClear());
         Assert.Equal(VbDef.SOBR_OK, Vb.SOBRStatus(ref size));
         Assert.Equal(0, size);
+        Assert.Equal(CsDef.SOBR_IO_ERROR, MissingLibraries.Call(() => { byte missing = 0; return Cs.SOBRStatus(ref missing); }));
     }
 
     [Fact]

@@ -418,9 +418,9 @@ namespace CalbeRia
              */
             public static UInt32 MCRGetStatus()
             {
-                // Stays 0 when the call throws. That equals MCR_NO_DATA, so a missing library
-                // looks like a read still in progress.
-                UInt32 dwRet = 0;
+                // Stays MCR_DATA_ERROR when the call throws, so a missing library does not look
+                // like a read still in progress.
+                UInt32 dwRet = Def.MCR_DATA_ERROR;
 
                 try
                 {

@@ -53,10 +53,10 @@ namespace CalbeRia
             public const uint WM_SOBR_RECEIVING = 0x0950;
         }
         /// <summary>
-        /// Each wrapper calls the native export, catches any exception, and returns the type's
-        /// default value. A missing sobrlib.dll or a missing entry point therefore gives false or 0
-        /// plus a message box instead of an exception. Callers cannot tell that case from a normal
-        /// false.
+        /// Each wrapper calls the native export, catches any exception, and returns false, or
+        /// RECV_ERROR and SOBR_IO_ERROR from SOBRReceive and SOBRStatus. A missing sobrlib.dll or a
+        /// missing entry point therefore gives one of those plus a message box instead of an
+        /// exception. Callers cannot tell that case from a normal false.
         /// </summary>
         public class Api
         {
@@ -193,9 +193,9 @@ namespace CalbeRia
             /// </returns>
             public static byte SOBRReceive(byte[] pDataBuf)
             {
-                // Zero equals RECV_NODATA. When the library is missing, the result therefore looks
-                // like "no data", not RECV_ERROR.
-                byte bRet = 0;
+                // Stays RECV_ERROR when the call throws, so a missing library does not look like
+                // "no data".
+                byte bRet = Def.RECV_ERROR;
                 try
                 {
                     // The result is one of RECV_NODATA (0x00), RECV_NORMAL (0x01) or RECV_ERROR
@@ -237,9 +237,9 @@ namespace CalbeRia
             /// </returns>
             public static uint SOBRStatus(ref byte Size)
             {
-                // Zero equals SOBR_OK. A missing library therefore reports "no error" here, and
-                // Size keeps whatever value the caller passed in.
-                uint unRet = 0;
+                // Stays SOBR_IO_ERROR when the call throws, so a missing library does not report
+                // "no error". Size then keeps whatever value the caller passed in.
+                uint unRet = Def.SOBR_IO_ERROR;
                 try
                 {
                     // Size is a byte, so the reported receive size is limited to 0-255. It is
