@@ -327,9 +327,7 @@ namespace CalbeRia
 				/* 構造体BCD_DATAからバイト配列に転送 */
 				inCall.bcdToArray(valueX, bArrayX);
 
-				int returnValue = WelbeTro.dllApi.bcd_sign(bArrayX);
-
-				return returnValue;
+				return WelbeTro.dllApi.bcd_sign(bArrayX);
 			}
 
 			public static BCD_DATA bcd_sub(BCD_DATA valueX, BCD_DATA valueY, BCD_DATA result)

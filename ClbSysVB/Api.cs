@@ -230,8 +230,7 @@ namespace ClbSysVB
         {
             // Pass a bit mask of CLB_BUTTON_ trigger values, or CLB_BUTTON_NONE (0) to disable
             // every boot key.
-            bool ret = dllApi.CLBSetBootableButtons(dwBootableButtons);
-            return ret;
+            return dllApi.CLBSetBootableButtons(dwBootableButtons);
         }
         /// <summary>
         /// 起動可能キー状況を取得
@@ -240,8 +239,7 @@ namespace ClbSysVB
         public static bool CLBGetBootableButtons(ref int pdwBootableButtons)
         {
             // On failure the ref value is left as whatever the native side wrote, if anything.
-            bool ret = dllApi.CLBGetBootableButtons(ref pdwBootableButtons);
-            return ret;
+            return dllApi.CLBGetBootableButtons(ref pdwBootableButtons);
 
         }
         /// <summary>
@@ -251,8 +249,7 @@ namespace ClbSysVB
         public static bool CLBSetWakeOnModules(int dwWakeOnModules)
         {
             // For example, CLB_WAKEON_SERIAL14PIN | CLB_WAKEON_MCR = 0x30.
-            bool ret = dllApi.CLBSetWakeOnModules(dwWakeOnModules);
-            return ret;
+            return dllApi.CLBSetWakeOnModules(dwWakeOnModules);
         }
         /// <summary>
         /// 起動可能周辺状況を取得
@@ -261,8 +258,7 @@ namespace ClbSysVB
         public static bool CLBGetWakeOnModules(ref int pdwWakeOnModules)
         {
             // The result is a bit mask. Test each CLB_WAKEON_ bit with &.
-            bool ret = dllApi.CLBGetWakeOnModules(ref pdwWakeOnModules);
-            return ret;
+            return dllApi.CLBGetWakeOnModules(ref pdwWakeOnModules);
         }
         /// <summary>
         /// キー及びカードの無操作時間を設定
@@ -273,8 +269,7 @@ namespace ClbSysVB
         {
             // dwKey is 5 to 30 and dwCard is 0 to 180, or -1 (Def.INFINIT) for either. The wrapper
             // checks neither range and leaves validation to the native side.
-            bool ret = dllApi.CLBSetOffMaskTime(dwKey, dwCard);
-            return ret;
+            return dllApi.CLBSetOffMaskTime(dwKey, dwCard);
         }
         /// <summary>
         /// キー及びカードの無操作時間を取得
@@ -284,8 +279,7 @@ namespace ClbSysVB
         public static bool CLBGetOffMaskTime(ref int pdwKey, ref int pdwCard)
         {
             // Both refs receive seconds, or -1 when that timer is disabled.
-            bool ret = dllApi.CLBGetOffMaskTime(ref pdwKey, ref pdwCard);
-            return ret;
+            return dllApi.CLBGetOffMaskTime(ref pdwKey, ref pdwCard);
         }
         /// <summary>
         /// 電源OFF
@@ -301,16 +295,14 @@ namespace ClbSysVB
         public static bool CLBDisablePowerOff()
         {
             // The matching re-enable call is CLBEnablePowerOff.
-            bool ret = dllApi.CLBDisablePowerOff();
-            return ret;
+            return dllApi.CLBDisablePowerOff();
         }
         /// <summary>
         /// AC/PCカードの状態からのOFF有効化
         /// </summary>
         public static bool CLBEnablePowerOff()
         {
-            bool ret = dllApi.CLBEnablePowerOff();
-            return ret;
+            return dllApi.CLBEnablePowerOff();
         }
         /// <summary>
         /// PowerOff状態を獲得する
@@ -318,8 +310,7 @@ namespace ClbSysVB
         public static bool CLBGetPowerOff()
         {
             // The return value is the setting, not a success flag.
-            bool ret = dllApi.CLBGetPowerOff();
-            return ret;
+            return dllApi.CLBGetPowerOff();
         }
         /// <summary>
         /// PDAの状況からのオートパワーオフ無効化
@@ -327,25 +318,22 @@ namespace ClbSysVB
         public static bool CLBAPODisable()
         {
             // The matching re-enable call is CLBAPOEnable.
-            bool ret = dllApi.CLBAPODisable();
-            return ret;
+            return dllApi.CLBAPODisable();
         }
         /// <summary>
         /// PDAの状況からのオートパワーオフ有効化
         /// </summary>
         public static bool CLBAPOEnable()
         {
-            bool ret = dllApi.CLBAPOEnable();
-            return ret;
+            return dllApi.CLBAPOEnable();
         }
         /// <summary>
         /// オートパワーオフの状態を取得
         /// </summary>
         public static bool CLBAPOGet()
         {
-            bool ret = dllApi.CLBAPOGet();
             // The return value is the setting, not a success flag.
-            return ret;
+            return dllApi.CLBAPOGet();
         }
         /// <summary>
         /// ソフトウェアリセット
@@ -368,8 +356,7 @@ namespace ClbSysVB
             // where 0 means "never lit" or "stay off at the end", and -1 gives a 0.5 s pulse. For
             // example, (CLB_LED_RED, 10, 1, 1) would blink red for 10 s. dwLedMode takes a
             // CLB_LED_ value.
-            bool ret = dllApi.CLBSetIndicator(dwLedMode, dwTime, dwOnTime, dwOffTime);
-            return ret;
+            return dllApi.CLBSetIndicator(dwLedMode, dwTime, dwOnTime, dwOffTime);
         }
         /// <summary>
         /// LED点灯状態の取得
@@ -377,8 +364,7 @@ namespace ClbSysVB
         public static int CLBGetIndicator()
         {
             // Returns a CLB_LED_ value such as CLB_LED_ORANGE (0x03).
-            int ret = dllApi.CLBGetIndicator();
-            return ret;
+            return dllApi.CLBGetIndicator();
         }
         /// <summary>
         /// 充電完了チェック
@@ -395,8 +381,7 @@ namespace ClbSysVB
         {
             // time_out is in minutes, and the call may block for up to that long while waiting.
             // The return is a status code (0 means complete), so do not treat it as a bool.
-            int ret = dllApi.CLBCheckCharger(time_out);
-            return ret;
+            return dllApi.CLBCheckCharger(time_out);
         }
         /// <summary>
         /// PCカード抜差し防止
@@ -406,8 +391,7 @@ namespace ClbSysVB
         {
             // Only socket 0 or 1 is valid, per the parameter note. Undo this with
             // CLBCardDetectEnable on the same socket.
-            bool ret = dllApi.CLBCardDetectDisable(socket);
-            return ret;
+            return dllApi.CLBCardDetectDisable(socket);
         }
         /// <summary>
         /// PCカード抜差し防止解除
@@ -415,8 +399,7 @@ namespace ClbSysVB
         /// <param name="socket">ソケット番号（0or1)</param>
         public static bool CLBCardDetectEnable(int socket)
         {
-            bool ret = dllApi.CLBCardDetectEnable(socket);
-            return ret;
+            return dllApi.CLBCardDetectEnable(socket);
         }
         /// <summary>
         /// PCカード検出状態の取得
@@ -425,8 +408,7 @@ namespace ClbSysVB
         public static bool CLBCardDetectGet(int socket)
         {
             // The return value is the detection state for that socket.
-            bool ret = dllApi.CLBCardDetectGet(socket);
-            return ret;
+            return dllApi.CLBCardDetectGet(socket);
         }
         /// <summary>
         /// Fキー機能の有効化
@@ -434,16 +416,14 @@ namespace ClbSysVB
         /// <param name="bFnButtons">Fキー機能を有効状態にするか否か</param>
         public static bool CLBSetFnButtons(bool bFnButtons)
         {
-            bool ret = dllApi.CLBSetFnButtons(bFnButtons);
-            return ret;
+            return dllApi.CLBSetFnButtons(bFnButtons);
         }
         /// <summary>
         /// Fキー機能の有効状態取得
         /// </summary>
         public static bool CLBGetFnButtons()
         {
-            bool ret = dllApi.CLBGetFnButtons();
-            return ret;
+            return dllApi.CLBGetFnButtons();
         }
         /// <summary>
         /// 入力を切り替えるキーを指定
@@ -452,8 +432,7 @@ namespace ClbSysVB
         public static bool CLBSetInputChangeButtons(int dwInputChangeButtons)
         {
             // Pass one CLB_BUTTON_ input mode value, such as CLB_BUTTON_LOCK_KANA (0x03).
-            bool ret = dllApi.CLBSetInputChangeButtons(dwInputChangeButtons);
-            return ret;
+            return dllApi.CLBSetInputChangeButtons(dwInputChangeButtons);
         }
         /// <summary>
         /// 入力切替キー設定の取得
@@ -461,8 +440,7 @@ namespace ClbSysVB
         public static int CLBGetInputChangeButtons()
         {
             // Returns the mode value directly.
-            int ret = dllApi.CLBGetInputChangeButtons();
-            return ret;
+            return dllApi.CLBGetInputChangeButtons();
         }
         /// <summary>
         /// キーロックの有効化
@@ -471,16 +449,14 @@ namespace ClbSysVB
         public static bool CLBSetKeyLock(bool bKeyLock)
         {
             // Undo this by passing false.
-            bool ret = dllApi.CLBSetKeyLock(bKeyLock);
-            return ret;
+            return dllApi.CLBSetKeyLock(bKeyLock);
         }
         /// <summary>
         /// キーロック状態の取得
         /// </summary>
         public static bool CLBGetKeyLock()
         {
-            bool ret = dllApi.CLBGetKeyLock();
-            return ret;
+            return dllApi.CLBGetKeyLock();
         }
         /// <summary>
         ///  CPU動作モードを切り替え 3500
@@ -492,8 +468,7 @@ namespace ClbSysVB
         {
             // Pass CLB_CPUMODE_LOW (0x200) or CLB_CPUMODE_HIGH (0x400). Per the constants' notes,
             // whether HIGH is available depends on the device.
-            bool ret = dllApi.CLBSetCPUMode(dwMode);
-            return ret;
+            return dllApi.CLBSetCPUMode(dwMode);
         }
         /// <summary>
         /// CPU動作モードを取得
@@ -502,8 +477,7 @@ namespace ClbSysVB
         public static bool CLBGetCPUMode(ref int pdwMode)
         {
             // Compare the result with the CLB_CPUMODE_ values.
-            bool ret = dllApi.CLBGetCPUMode(ref pdwMode);
-            return ret;
+            return dllApi.CLBGetCPUMode(ref pdwMode);
         }
         /// <summary>
         /// 180°回転
@@ -512,16 +486,14 @@ namespace ClbSysVB
         public static bool CLBSet180Rotate(bool bRotate)
         {
             // true rotates the screen 180 degrees and false restores it.
-            bool ret = dllApi.CLBSet180Rotate(bRotate);
-            return ret;
+            return dllApi.CLBSet180Rotate(bRotate);
         }
         /// <summary>
         /// 回転の状態を取得
         /// </summary>
         public static bool CLBGet180Rotate()
         {
-            bool ret = dllApi.CLBGet180Rotate();
-            return ret;
+            return dllApi.CLBGet180Rotate();
         }
         /// <summary>
         /// デバイスIDの取得
@@ -531,8 +503,7 @@ namespace ClbSysVB
         {
             // The caller must allocate the array (4 chars per the doc tag), and the native side
             // writes into it. The array is passed as is.
-            bool ret = dllApi.CLBGetDeviceIDCode(pdwDevID);
-            return ret;
+            return dllApi.CLBGetDeviceIDCode(pdwDevID);
         }
         /// <summary>
         /// ユーザーIDの取得
@@ -541,8 +512,7 @@ namespace ClbSysVB
         public static bool CLBGetUserIDCode(ref short pdwUserID)
         {
             // The ID is 16 bits and is written through the ref.
-            bool ret = dllApi.CLBGetUserIDCode(ref pdwUserID);
-            return ret;
+            return dllApi.CLBGetUserIDCode(ref pdwUserID);
         }
         /// <summary>
         /// Lモード時の LED点灯状態を設定
@@ -555,8 +525,7 @@ namespace ClbSysVB
         {
             // This only stages the pattern. Nothing changes until CLBUpdateLED is called. The
             // ranges are the same as for CLBSetIndicator.
-            bool ret = dllApi.CLBPrepareLED(dwLedMode, dwTime, dwOnTime, dwOffTime);
-            return ret;
+            return dllApi.CLBPrepareLED(dwLedMode, dwTime, dwOnTime, dwOffTime);
         }
         /// <summary>
         /// CLBPrepareLEDで準備したLED点灯状態を反映
@@ -565,8 +534,7 @@ namespace ClbSysVB
         public static bool CLBUpdateLED(int dwLedMode)
         {
             // Call this after CLBPrepareLED. dwLedMode selects which staged setting to apply.
-            bool ret = dllApi.CLBUpdateLED(dwLedMode);
-            return ret;
+            return dllApi.CLBUpdateLED(dwLedMode);
         }
 
         // ユーザー定義キー
@@ -608,8 +576,7 @@ namespace ClbSysVB
             // The buffer needs 7 ints. The native function is not told the length, so a shorter
             // array lets it write past the end. Element 0 echoes the key id, and value 2048 in a
             // modifier slot marks a PC (PS/2) key code.
-            bool ret = dllApi.CLBGetUserDefineKey(KeyId, UserDefineKeyBuf);
-            return ret;
+            return dllApi.CLBGetUserDefineKey(KeyId, UserDefineKeyBuf);
         }
         /// <summary>
         /// ユーザー定義キーを設定する
@@ -729,8 +696,7 @@ namespace ClbSysVB
             // Build the 7-int buffer using one of the layouts above, with unused slots set to 0
             // and element 0 equal to KeyId. For example, CASE 1 for CLB_KEY_ID_1 sending 'A' would
             // be {6, 0, Def.VK_A, 0, 0, 0, 0}.
-            bool ret = dllApi.CLBSetUserDefineKey(KeyId, UserDefineKeyBuf);
-            return ret;
+            return dllApi.CLBSetUserDefineKey(KeyId, UserDefineKeyBuf);
         }
         /// <summary>
         /// ユーザー定義キーを削除し、デフォルトに戻す。
@@ -739,8 +705,7 @@ namespace ClbSysVB
         public static bool CLBDeleteUserDefineKey(int KeyId)
         {
             // Afterwards CLBGetDefaultKey reflects what this key produces.
-            bool ret = dllApi.CLBDeleteUserDefineKey(KeyId);
-            return ret;
+            return dllApi.CLBDeleteUserDefineKey(KeyId);
         }
         /// <summary>
         /// デフォルトのキー割り当てを返す。
@@ -758,8 +723,7 @@ namespace ClbSysVB
         {
             // This also needs a caller-allocated 7-int buffer. Slot 1 is always 0 in the default
             // layout.
-            bool ret = dllApi.CLBGetDefaultKey(KeyId, DefaultKeyBuf);
-            return ret;
+            return dllApi.CLBGetDefaultKey(KeyId, DefaultKeyBuf);
         }
         /// <summary>
         /// ユーザー定義キーの状態を返す。
@@ -771,8 +735,7 @@ namespace ClbSysVB
         public static bool CLBGetUserDefineKeyState()
         {
             // The return combines state and success, since false also means default mode.
-            bool ret = dllApi.CLBGetUserDefineKeyState();
-            return ret;
+            return dllApi.CLBGetUserDefineKeyState();
         }
         /// <summary>
         /// ユーザー定義キーの状態を設定。
@@ -783,8 +746,7 @@ namespace ClbSysVB
         {
             // Inserting or swapping a PCMCIA card can turn this back on, depending on
             // CLBSetResetUserDefineKeyState.
-            bool ret = dllApi.CLBSetUserDefineKeyState(State);
-            return ret;
+            return dllApi.CLBSetUserDefineKeyState(State);
         }
         /// <summary>
         /// ユーザー定義キーのカード挿入によりLOW→Hi有効設定状態を返す
@@ -796,8 +758,7 @@ namespace ClbSysVB
         public static bool CLBGetResetUserDefineKeyState()
         {
             // true means card insertion switches the user-defined key state on.
-            bool ret = dllApi.CLBGetResetUserDefineKeyState();
-            return ret;
+            return dllApi.CLBGetResetUserDefineKeyState();
         }
         /// <summary>
         /// ユーザー定義キーのカード挿入による切り替えを設定
@@ -809,8 +770,7 @@ namespace ClbSysVB
         public static bool CLBSetResetUserDefineKeyState(bool State)
         {
             // false disables the switch-on by card insertion.
-            bool ret = dllApi.CLBSetResetUserDefineKeyState(State);
-            return ret;
+            return dllApi.CLBSetResetUserDefineKeyState(State);
         }
 
 

@@ -82,13 +82,11 @@ namespace MCRLibVB {
 		/// given.
 		/// </summary>
 		public static bool MCROpen(IntPtr hWnd) {
-			bool result = dllApi.MCROpen(hWnd);
-			return result;
+			return dllApi.MCROpen(hWnd);
 		}
 
 		public static bool MCRClose() {
-			bool result = dllApi.MCRClose();
-			return result;
+			return dllApi.MCRClose();
 		}
 
 		/// <summary>
@@ -100,9 +98,8 @@ namespace MCRLibVB {
 		                    ref int StatusJIS2, ref int StatusISO1, ref int StatusISO2, IntPtr StatusReserved) {
 			// The reserved data and status arguments are always sent as IntPtr.Zero, whatever the
 			// caller passes.
-			bool result = dllApi.MCRRead(DataJIS2, DataISO1, DataISO2, IntPtr.Zero,
-			                             ref StatusJIS2, ref StatusISO1, ref StatusISO2, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(DataJIS2, DataISO1, DataISO2, IntPtr.Zero,
+			                      ref StatusJIS2, ref StatusISO1, ref StatusISO2, IntPtr.Zero);
 		}
 
 		/// <summary>
@@ -112,44 +109,38 @@ namespace MCRLibVB {
 		/// </summary>
 		public static bool MCRRead(IntPtr DataJIS2, char[] DataISO1, char[] DataISO2, IntPtr DataReserved,
 		                    IntPtr StatusJIS2, ref int StatusISO1, ref int StatusISO2, IntPtr StatusReserved) {
-			bool result = dllApi.MCRRead(IntPtr.Zero, DataISO1, DataISO2, IntPtr.Zero,
-			                             IntPtr.Zero, ref StatusISO1, ref StatusISO2, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(IntPtr.Zero, DataISO1, DataISO2, IntPtr.Zero,
+			                      IntPtr.Zero, ref StatusISO1, ref StatusISO2, IntPtr.Zero);
 		}
 
 		public static bool MCRRead(char[] DataJIS2, IntPtr DataISO1, char[] DataISO2, IntPtr DataReserved,
 		                    ref int StatusJIS2, IntPtr StatusISO1, ref int StatusISO2, IntPtr StatusReserved) {
-			bool result = dllApi.MCRRead(DataJIS2, IntPtr.Zero, DataISO2, IntPtr.Zero,
-			                             ref StatusJIS2, IntPtr.Zero, ref StatusISO2, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(DataJIS2, IntPtr.Zero, DataISO2, IntPtr.Zero,
+			                      ref StatusJIS2, IntPtr.Zero, ref StatusISO2, IntPtr.Zero);
 		}
 
 		public static bool MCRRead(char[] DataJIS2, char[] DataISO1, IntPtr DataISO2, IntPtr DataReserved,
 		                    ref int StatusJIS2, ref int StatusISO1, IntPtr StatusISO2, IntPtr StatusReserved) {
-			bool result = dllApi.MCRRead(DataJIS2, DataISO1, IntPtr.Zero, IntPtr.Zero,
-			                             ref StatusJIS2, ref StatusISO1, IntPtr.Zero, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(DataJIS2, DataISO1, IntPtr.Zero, IntPtr.Zero,
+			                      ref StatusJIS2, ref StatusISO1, IntPtr.Zero, IntPtr.Zero);
 		}
 
 		public static bool MCRRead(IntPtr DataJIS2, IntPtr DataISO1, char[] DataISO2, IntPtr DataReserved, 
 		                    IntPtr StatusJIS2, IntPtr StatusISO1, ref int StatusISO2, IntPtr StatusReserved) {
-			bool result = dllApi.MCRRead(IntPtr.Zero, IntPtr.Zero, DataISO2, IntPtr.Zero,
-			                             IntPtr.Zero, IntPtr.Zero, ref StatusISO2, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(IntPtr.Zero, IntPtr.Zero, DataISO2, IntPtr.Zero,
+			                      IntPtr.Zero, IntPtr.Zero, ref StatusISO2, IntPtr.Zero);
 		}
 
 		public static bool MCRRead(IntPtr DataJIS2, char[] DataISO1, IntPtr DataISO2, IntPtr DataReserved,
 		                    IntPtr StatusJIS2, ref int StatusISO1, IntPtr StatusISO2, IntPtr StatusReserved) {
-			bool result = dllApi.MCRRead(IntPtr.Zero, DataISO1, IntPtr.Zero, IntPtr.Zero,
-			                             IntPtr.Zero, ref StatusISO1, IntPtr.Zero, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(IntPtr.Zero, DataISO1, IntPtr.Zero, IntPtr.Zero,
+			                      IntPtr.Zero, ref StatusISO1, IntPtr.Zero, IntPtr.Zero);
 		}
 
 		public static bool MCRRead(char[] DataJIS2, IntPtr DataISO1, IntPtr DataISO2, IntPtr DataReserved,
 		                    ref int StatusJIS2, IntPtr StatusISO1, IntPtr StatusISO2, IntPtr StatusReserved) {
-			bool result = dllApi.MCRRead(DataJIS2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero,
-			                             ref StatusJIS2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
-			return result;
+			return dllApi.MCRRead(DataJIS2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero,
+			                      ref StatusJIS2, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero);
 		}
 
 		/// <summary>
@@ -157,23 +148,19 @@ namespace MCRLibVB {
 		/// passed to MCRRead match.
 		/// </summary>
 		public static bool MCRSelectTrack(int dwTargetTrack) {
-			bool result = dllApi.MCRSelectTrack(dwTargetTrack);
-			return result;
+			return dllApi.MCRSelectTrack(dwTargetTrack);
 		}
 
 		public static bool MCRSetEventNotification(bool bEnable) {
-			bool result = dllApi.MCRSetEventNotification(bEnable);
-			return result;
+			return dllApi.MCRSetEventNotification(bEnable);
 		}
 
 		public static bool MCRGetEventNotification() {
-			bool result = dllApi.MCRGetEventNotification();
-			return result;
+			return dllApi.MCRGetEventNotification();
 		}
 
 		public static int MCRGetStatus() {
-			int result = dllApi.MCRGetStatus();
-			return result;
+			return dllApi.MCRGetStatus();
 		}
 
 		/// <summary>
@@ -181,8 +168,7 @@ namespace MCRLibVB {
 		/// library.
 		/// </summary>
 		public static bool MCRSetAutoPowerOff(int dwTime) {
-			bool result = dllApi.MCRSetAutoPowerOff(dwTime);
-			return result;
+			return dllApi.MCRSetAutoPowerOff(dwTime);
 		}
 
 		/// <summary>

@@ -47,37 +47,27 @@ namespace SOBRLIBVB
         /// </summary>
         public static bool SOBROpen(System.IntPtr hwnd)
         {
-            bool ret;
-            ret = dllApi.SOBROpen(hwnd);
-            return ret;
+            return dllApi.SOBROpen(hwnd);
         }
 
         public static bool SOBRClose()
         {
-            bool ret;
-            ret = dllApi.SOBRClose();
-            return ret;
+            return dllApi.SOBRClose();
         }
 
         public static bool SOBR9650Send(byte[] pData)
         {
-            bool ret;
-            ret = dllApi.SOBR9650Send(pData);
-            return ret;
+            return dllApi.SOBR9650Send(pData);
         }
 
         public static bool SOBR9656Send(byte[] pDataBuf)
         {
-            bool ret;
-            ret = dllApi.SOBR9656Send(pDataBuf);
-            return ret;
+            return dllApi.SOBR9656Send(pDataBuf);
         }
 
         public static byte SOBRReceive(byte[] pDataBuf)
         {
-            byte ret;
-            ret = dllApi.SOBRReceive(pDataBuf);
-            return ret;
+            return dllApi.SOBRReceive(pDataBuf);
         }
 
         /// <summary>
@@ -86,30 +76,22 @@ namespace SOBRLIBVB
         /// </summary>
         public static int SOBRStatus(ref byte Size)
         {
-            int ret;
-            ret = dllApi.SOBRStatus(ref Size);
-            return ret;
+            return dllApi.SOBRStatus(ref Size);
         }
 
         public static bool SOBRClear()
         {
-            bool ret;
-            ret = dllApi.SOBRClear();
-            return ret;
+            return dllApi.SOBRClear();
         }
 
         public static bool SOBRSetEventNotification(bool bEnable)
         {
-            bool ret;
-            ret = dllApi.SOBRSetEventNotification(bEnable);
-            return ret;
+            return dllApi.SOBRSetEventNotification(bEnable);
         }
 
         public static bool SOBRGetEventNotification()
         {
-            bool ret;
-            ret = dllApi.SOBRGetEventNotification();
-            return ret;
+            return dllApi.SOBRGetEventNotification();
         }
     }
 }
