@@ -34,7 +34,7 @@ namespace CalbeRia
             /// DEFAULT has the same value as CLB_BUTTON_IOBOX (0x0400), so a mask read back from
             /// CLBGetBootableButtons cannot show which of the two names was used to set it.
             /// </summary>
-            public const uint CLB_BUTTON_DEFAULT = 0x0400;
+            public const uint CLB_BUTTON_DEFAULT = CLB_BUTTON_IOBOX;
 
             /*CLBSet/GetWakeOnModules*/
             public const uint CLB_WAKEON_SERIAL14PIN = 0x0010;

@@ -409,7 +409,7 @@ namespace CalbeRia
              // and platen open (bit1), and 0x50 means a communication error (bit4) plus head
              // temperature abnormal (bit6). Bits 2, 3 and 7 are reserved. A thrown call returns
              // 0x10, the communication error bit, so it does not read as "all normal".
-             uint ret = (uint)0x10;
+             uint ret = 0x10;
 
              try
              {

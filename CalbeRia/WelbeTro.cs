@@ -436,7 +436,7 @@ namespace CalbeRia
 				bArray[0] = (byte)(bcd.exp & BYTE_MASKS);
 
 				/* 正負部を格納 */
-				int work = (0xFF & (int)bcd.seisu);
+				int work = (BYTE_MASKS & bcd.seisu);
 				if (work == 0)
 				{
 					bArray[1] = 0x00;
